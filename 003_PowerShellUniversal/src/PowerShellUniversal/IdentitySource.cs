@@ -1,0 +1,12 @@
+namespace PowerShellUniversal
+{
+    public enum IdentitySource
+    {
+        /// <summary>
+        /// Where an identity was defined.
+        /// </summary>
+        Git,
+        Api,
+        Dashboard
+    }
+}

@@ -1,0 +1,11 @@
+namespace PowerShellUniversal
+{
+    /// <summary>
+    /// None is 0, so it is the default value.
+    /// </summary>
+    public enum SerializationType
+    {
+        None,
+        UDIcon
+    }
+}

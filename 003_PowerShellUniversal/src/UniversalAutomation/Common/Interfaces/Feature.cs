@@ -1,0 +1,12 @@
+namespace UniversalAutomation.Common.Interfaces
+{
+    /// <summary>
+    /// Passed to ILicenseService.IsLicensedFeature; values are implicit, so member order matters.
+    /// </summary>
+    public enum Feature
+    {
+        Api,
+        Automation,
+        Dashboard
+    }
+}
