@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace Security
+{
+    [DataContract]
+    public class ClaimsIdentity
+    {
+        [DataMember(Order = 1)]
+        public string Name { get; set; }
+    }
+}

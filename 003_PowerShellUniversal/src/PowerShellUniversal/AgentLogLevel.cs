@@ -1,0 +1,11 @@
+namespace PowerShellUniversal
+{
+    public enum AgentLogLevel
+    {
+        Information,
+        Warning,
+        Error,
+        Verbose,
+        Debug
+    }
+}

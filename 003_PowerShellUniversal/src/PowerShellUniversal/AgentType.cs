@@ -1,0 +1,10 @@
+namespace PowerShellUniversal
+{
+    public enum AgentType
+    {
+        Security,
+        Dashboard,
+        Terminal,
+        Api
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.Serialization;
+
+namespace PowerShellUniversal
+{
+    [DataContract]
+    public class BoolRequest
+    {
+        [DataMember(Order = 1)]
+        public bool Value { get; set; }
+
+        public static implicit operator BoolRequest(bool value) => new BoolRequest { Value = value };
+    }
+}

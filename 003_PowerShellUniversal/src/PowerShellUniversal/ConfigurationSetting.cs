@@ -1,0 +1,6 @@
+namespace PowerShellUniversal
+{
+    public enum ConfigurationSetting
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace PowerShellUniversal
+{
+    [DataContract]
+    public class DashboardPage : IModel
+    {
+        [DataMember(Order = 1)]
+        public long Id { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace PowerShellUniversal
+{
+    public enum ExecutionResultType
+    {
+        Success,
+        UnknownEndpoint,
+        UnauthorizedEndpoint,
+        Error
+    }
+}

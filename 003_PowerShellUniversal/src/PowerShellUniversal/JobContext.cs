@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace PowerShellUniversal
+{
+    [DataContract]
+    public class JobContext
+    {
+    }
+}

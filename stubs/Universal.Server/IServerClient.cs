@@ -1,0 +1,16 @@
+using System.ServiceModel;
+using System.Threading.Tasks;
+using PowerShellUniversal;
+
+namespace Universal.Server
+{
+    /// <summary>
+    /// The members of IClient that the agents call, served under IClient's service name.
+    /// </summary>
+    [ServiceContract(Name = "PowerShellUniversal.Client")]
+    public interface IServerClient
+    {
+        ValueTask SetAgentInformation(AgentInformation agentInformation);
+        ValueTask Log(AgentLogMessage message);
+    }
+}

@@ -1,0 +1,64 @@
+// Stand-in for the script-automation server, which is not part of this project. It serves on
+// loopback the server side that the agents call, starts an agent by its real entry point on a
+// background thread (or creates an in-process service itself), then reads one call a line from
+// standard input and prints each reply. See the README for its modes and input lines.
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Grpc.Core;
+using PowerShellUniversal;
+using ProtoBuf.Grpc.Client;
+using ProtoBuf.Grpc.Server;
+
+namespace Universal.Server
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            return Run(args, Console.In, Console.Out);
+        }
+
+        public static int Run(string[] args, TextReader input, TextWriter output)
+        {
+            switch (args.FirstOrDefault())
+            {
+                case "security":
+                    RunAgent<ISecurityService>(port => Security.Startup.Start(port, Environment.ProcessId, port), input, output);
+                    return 0;
+                default:
+                    output.WriteLine("usage: Universal.Server security|dashboard|terminal|api|secrets|database SEED.json");
+                    return 2;
+            }
+        }
+
+        /// <summary>
+        /// Serves the server side on a free loopback port, starts the agent with that port and
+        /// opens the agent's contract once it reports its own port.
+        /// </summary>
+        private static void RunAgent<TContract>(Action<int> start, TextReader input, TextWriter output) where TContract : class
+        {
+            var serverSide = new ServerSide(output);
+            var server = new Grpc.Core.Server
+            {
+                Ports = { new ServerPort("127.0.0.1", 0, ServerCredentials.Insecure) }
+            };
+            server.Services.AddCodeFirst<IAgent>(serverSide);
+            server.Services.AddCodeFirst<IServerClient>(serverSide);
+            server.Services.AddCodeFirst<IDashboardClient>(serverSide);
+            server.Start();
+
+            var port = server.Ports.First().BoundPort;
+            new Thread(() => start(port)) { IsBackground = true }.Start();
+
+            var agent = serverSide.WaitForAgent(TimeSpan.FromSeconds(60));
+            var channel = new Channel($"127.0.0.1:{agent.Port}", ChannelCredentials.Insecure);
+            var contract = channel.CreateGrpcService<TContract>();
+
+            new LineDispatcher(contract, typeof(TContract), output).Run(input);
+            channel.ShutdownAsync().Wait();
+            server.KillAsync().Wait();
+        }
+    }
+}

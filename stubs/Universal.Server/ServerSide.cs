@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using PowerShellUniversal;
+
+namespace Universal.Server
+{
+    /// <summary>
+    /// The server side that the agents call back: it learns each agent's port and prints every
+    /// call-back as a line starting with "&lt;&lt; ".
+    /// </summary>
+    public class ServerSide : IAgent, IServerClient, IDashboardClient
+    {
+        private readonly TextWriter _output;
+        private readonly TaskCompletionSource<AgentInformation> _agent = new TaskCompletionSource<AgentInformation>(TaskCreationOptions.RunContinuationsAsynchronously);
+
+        public ServerSide(TextWriter output)
+        {
+            _output = output;
+        }
+
+        /// <summary>
+        /// Waits for the agent to report its port.
+        /// </summary>
+        public AgentInformation WaitForAgent(TimeSpan timeout)
+        {
+            if (!_agent.Task.Wait(timeout))
+            {
+                throw new TimeoutException("The agent did not report its port.");
+            }
+
+            return _agent.Task.Result;
+        }
+
+        private ValueTask Print(string name, object value = null)
+        {
+            lock (_output)
+            {
+                _output.WriteLine(value == null ? $"<< {name}" : $"<< {name} {JsonConvert.SerializeObject(value)}");
+                _output.Flush();
+            }
+
+            return default;
+        }
+
+        public ValueTask SetAgentInformation(AgentInformation agentInformation)
+        {
+            _agent.TrySetResult(agentInformation);
+            return default;
+        }
+
+        public ValueTask SetAgentInfo(AgentInformation agentInformation) => SetAgentInformation(agentInformation);
+
+        public ValueTask Log(AgentLogMessage message) => Print(nameof(Log), message);
+
+        public ValueTask SendWebsocket(DashboardWebsocketMessage message) => Print(nameof(SendWebsocket), message);
+
+        public ValueTask StartupError(StringRequest message) => Print(nameof(StartupError), message.Value);
+
+        public ValueTask LogError(StringRequest logMessage) => Print(nameof(LogError), logMessage.Value);
+
+        public ValueTask LogInfo(StringRequest logMessage) => Print(nameof(LogInfo), logMessage.Value);
+
+        public ValueTask LogWarning(StringRequest logMessage) => Print(nameof(LogWarning), logMessage.Value);
+
+        public ValueTask StartupComplete() => Print(nameof(StartupComplete));
+    }
+}
