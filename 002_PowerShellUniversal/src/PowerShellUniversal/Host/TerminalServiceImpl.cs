@@ -72,7 +72,6 @@ namespace PowerShellUniversal.Host
             // called.
             _manualResetEvent.WaitOne();
 
-            _terminalService = new TerminalService(_environment, _universalClient);
             // Keeps the process alive for good; it ends only through the parent-exit handler.
             new ManualResetEvent(false).WaitOne();
         }
@@ -81,6 +80,8 @@ namespace PowerShellUniversal.Host
         {
             await Task.CompletedTask;
             _environment = config;
+            // Built before the reply, so a command sent right after SetEnvironment finds it.
+            _terminalService = new TerminalService(_environment, _universalClient);
             _manualResetEvent.Set();
         }
 
