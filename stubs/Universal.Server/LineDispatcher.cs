@@ -103,7 +103,7 @@ namespace Universal.Server
                 }
 
                 var result = Await(method.Invoke(_target, arguments));
-                return method.ReturnType.IsGenericType ? result : null;
+                return method.ReturnType == typeof(ValueTask) || method.ReturnType == typeof(Task) ? null : result;
             }
 
             throw last ?? new ArgumentException($"{name} takes other arguments.");

@@ -30,6 +30,9 @@ namespace Universal.Server
                 case "terminal":
                     RunAgent<ITerminalServiceGrpc>(port => PowerShellUniversal.Host.TerminalEntryPoint.Start(Environment.ProcessId, port, 1), input, output);
                     return 0;
+                case "database":
+                    new LineDispatcher(new DatabaseCalls(InMemoryDatabase.Load(args[1])), typeof(DatabaseCalls), output).Run(input);
+                    return 0;
                 default:
                     output.WriteLine("usage: Universal.Server security|dashboard|terminal|api|secrets|database SEED.json");
                     return 2;

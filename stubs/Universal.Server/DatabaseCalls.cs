@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using PowerShellUniversal;
+using UniversalAutomation.Common.Extensions;
+using UniversalAutomation.ViewModels;
+
+namespace Universal.Server
+{
+    /// <summary>
+    /// What the server asks of a database through the view models and DatabaseExtensions, a call
+    /// a line in the database mode.
+    /// </summary>
+    public class DatabaseCalls
+    {
+        private readonly IDatabase _database;
+
+        public DatabaseCalls(IDatabase database)
+        {
+            _database = database;
+        }
+
+        public JobPagedViewModel Jobs(JobPagedViewModel viewModel)
+        {
+            viewModel.PopulatePage(_database);
+            return viewModel;
+        }
+
+        public NotificationPagedViewModel Notifications(NotificationPagedViewModel viewModel)
+        {
+            viewModel.PopulatePage(_database);
+            return viewModel;
+        }
+
+        public Dictionary<string, string> JobQueryParameters(JobPagedViewModel viewModel) => viewModel.ToQueryParameters();
+
+        public Dictionary<string, string> NotificationQueryParameters(NotificationPagedViewModel viewModel) => viewModel.ToQueryParameters();
+
+        public ExecutionEnvironment GetExecutionEnvironment(string name) => _database.GetExecutionEnvironment(name);
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using PowerShellUniversal;
+
+namespace Universal.Server
+{
+    /// <summary>
+    /// A query over the rows of an in-memory table, run with LINQ each time it is read.
+    /// </summary>
+    public class InMemoryQuery<T> : IDisposableQueryable<T>
+    {
+        private readonly Func<IEnumerable<T>> _rows;
+
+        public InMemoryQuery(Func<IEnumerable<T>> rows)
+        {
+            _rows = rows;
+        }
+
+        public int Count() => _rows().Count();
+
+        public bool Exists() => _rows().Any();
+
+        public bool Exists(Expression<Func<T, bool>> predicate) => _rows().Any(predicate.Compile());
+
+        public T First() => _rows().First();
+
+        public T FirstOrDefault() => _rows().FirstOrDefault();
+
+        public T[] ToArray() => _rows().ToArray();
+
+        public IEnumerable<T> ToEnumerable() => _rows().ToList();
+
+        public List<T> ToList() => _rows().ToList();
+
+        public IDisposableQueryable<T> Where(Expression<Func<T, bool>> predicate)
+        {
+            var filter = predicate.Compile();
+            return new InMemoryQuery<T>(() => _rows().Where(filter));
+        }
+
+        /// <summary>
+        /// Rows keep their references, so there is nothing more to load.
+        /// </summary>
+        public IDisposableQueryable<T> Include<K>(Expression<Func<T, K>> dbref) => new InMemoryQuery<T>(_rows);
+
+        public IEnumerable<T> Page<K>(Expression<Func<T, K>> orderBy, OrderDirection orderDirection, int skip, int take)
+        {
+            var key = orderBy.Compile();
+            var ordered = orderDirection == OrderDirection.Ascending ? _rows().OrderBy(key) : _rows().OrderByDescending(key);
+            return ordered.Skip(skip).Take(take).ToList();
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
