@@ -33,6 +33,9 @@ namespace Universal.Server
                 case "database":
                     new LineDispatcher(new DatabaseCalls(InMemoryDatabase.Load(args[1])), typeof(DatabaseCalls), output).Run(input);
                     return 0;
+                case "api":
+                    RunService(port => new UniversalAutomation.Host.ApiService(GrpcUniversalClient.GetClient(port)), input, output);
+                    return 0;
                 default:
                     output.WriteLine("usage: Universal.Server security|dashboard|terminal|api|secrets|database SEED.json");
                     return 2;
@@ -40,12 +43,10 @@ namespace Universal.Server
         }
 
         /// <summary>
-        /// Serves the server side on a free loopback port, starts the agent with that port and
-        /// opens the agent's contract once it reports its own port.
+        /// Serves the server side that the agents and services call on a free loopback port.
         /// </summary>
-        private static void RunAgent<TContract>(Action<int> start, TextReader input, TextWriter output) where TContract : class
+        private static Grpc.Core.Server StartServer(ServerSide serverSide)
         {
-            var serverSide = new ServerSide(output);
             var server = new Grpc.Core.Server
             {
                 Ports = { new ServerPort("127.0.0.1", 0, ServerCredentials.Insecure) }
@@ -54,6 +55,17 @@ namespace Universal.Server
             server.Services.AddCodeFirst<IServerClient>(serverSide);
             server.Services.AddCodeFirst<IDashboardClient>(serverSide);
             server.Start();
+            return server;
+        }
+
+        /// <summary>
+        /// Starts the agent with the server side's port and opens the agent's contract once it
+        /// reports its own port.
+        /// </summary>
+        private static void RunAgent<TContract>(Action<int> start, TextReader input, TextWriter output) where TContract : class
+        {
+            var serverSide = new ServerSide(output);
+            var server = StartServer(serverSide);
 
             var port = server.Ports.First().BoundPort;
             new Thread(() => start(port)) { IsBackground = true }.Start();
@@ -64,7 +76,18 @@ namespace Universal.Server
 
             new LineDispatcher(contract, typeof(TContract), output).Run(input);
             channel.ShutdownAsync().Wait();
-            server.KillAsync().Wait();
+            server.ShutdownAsync().Wait();
+        }
+
+        /// <summary>
+        /// Creates an in-process service as the server does, handing it the server side's port.
+        /// </summary>
+        private static void RunService<TService>(Func<int, TService> create, TextReader input, TextWriter output)
+        {
+            var server = StartServer(new ServerSide(output));
+
+            new LineDispatcher(create(server.Ports.First().BoundPort), typeof(TService), output).Run(input);
+            server.ShutdownAsync().Wait();
         }
     }
 }

@@ -70,7 +70,7 @@ namespace UniversalAutomation.Host
                 var scriptBlock = ScriptBlock.Create(endpoint.Script);
 
                 using (var powerShell = PowerShell.Create())
-                using (var reference = _runspaceFactory.GetRunspace(true))
+                using (var reference = _runspaceFactory.GetRunspace())
                 {
                     reference.SetRunspace(powerShell);
 
