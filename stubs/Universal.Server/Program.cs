@@ -36,6 +36,11 @@ namespace Universal.Server
                 case "api":
                     RunService(port => new UniversalAutomation.Host.ApiService(GrpcUniversalClient.GetClient(port)), input, output);
                     return 0;
+                case "secrets":
+                    // The module stand-ins are copied beside this program.
+                    Environment.SetEnvironmentVariable("PSModulePath", Path.Combine(AppContext.BaseDirectory, "Modules") + Path.PathSeparator + Environment.GetEnvironmentVariable("PSModulePath"));
+                    new LineDispatcher(new SecretCalls(new UniversalAutomation.SecretManagerService(new StandInConfiguration())), typeof(SecretCalls), output).Run(input);
+                    return 0;
                 default:
                     output.WriteLine("usage: Universal.Server security|dashboard|terminal|api|secrets|database SEED.json");
                     return 2;

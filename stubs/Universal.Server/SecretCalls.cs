@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Management.Automation;
+using Newtonsoft.Json.Linq;
+using PowerShellUniversal;
+using UniversalAutomation;
+using UniversalAutomation.Common;
+
+namespace Universal.Server
+{
+    /// <summary>
+    /// The secrets calls of the server, a line each: a credential is given and shown as its
+    /// UserName and Password.
+    /// </summary>
+    public class SecretCalls
+    {
+        private readonly SecretManagerService _service;
+
+        public SecretCalls(SecretManagerService service)
+        {
+            _service = service;
+        }
+
+        public void RegisterDefaultVaults() => _service.RegisterDefaultVaults();
+
+        public IEnumerable<string> GetVaults() => _service.GetVaults();
+
+        public bool SetSecret(string name, JToken value, string vault)
+        {
+            if (value is JObject credential)
+            {
+                return _service.SetSecret(name, new PSCredential((string)credential["UserName"], ((string)credential["Password"]).ToSecureString()), vault);
+            }
+
+            return _service.SetSecret(name, (string)value, vault);
+        }
+
+        public object GetSecret(string vault, string name)
+        {
+            var secret = _service.GetSecret<object>(vault, name);
+            if (secret is PSObject psObject)
+            {
+                secret = psObject.BaseObject;
+            }
+
+            return secret is PSCredential credential ? new { credential.UserName, Password = credential.GetNetworkCredential().Password } : secret;
+        }
+
+        public bool SecretExists(string vault, string name) => _service.SecretExists(vault, name);
+
+        public IEnumerable<Variable> ImportSecrets() => _service.ImportSecrets();
+
+        public string RunImpersonated(Variable credential) => _service.RunImpersonated(credential, () => Environment.UserName);
+    }
+}
