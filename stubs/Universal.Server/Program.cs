@@ -27,6 +27,9 @@ namespace Universal.Server
                 case "security":
                     RunAgent<ISecurityService>(port => Security.Startup.Start(port, Environment.ProcessId, port), input, output);
                     return 0;
+                case "dashboard":
+                    RunAgent<IDashboardServer>(port => UniversalDashboard.Startup.Start(port, Environment.ProcessId, port), input, output);
+                    return 0;
                 case "terminal":
                     RunAgent<ITerminalServiceGrpc>(port => PowerShellUniversal.Host.TerminalEntryPoint.Start(Environment.ProcessId, port, 1), input, output);
                     return 0;

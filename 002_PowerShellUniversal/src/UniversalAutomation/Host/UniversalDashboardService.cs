@@ -359,10 +359,10 @@ namespace UniversalAutomation.Host
 
             if (!string.IsNullOrEmpty(request.Content))
             {
-                var endpoint = new Endpoint { Name = Guid.NewGuid().ToString() };
-                endpointId = endpoint.Name;
-                endpoint.ScriptBlock = ScriptBlock.Create(request.Content);
-                _endpointService.Register(endpoint);
+                var contentEndpoint = new Endpoint { Name = Guid.NewGuid().ToString() };
+                endpointId = contentEndpoint.Name;
+                contentEndpoint.ScriptBlock = ScriptBlock.Create(request.Content);
+                _endpointService.Register(contentEndpoint);
             }
 
             // This lookup ignores session and page, so it only finds global endpoints. A static

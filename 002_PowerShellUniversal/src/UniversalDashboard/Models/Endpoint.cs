@@ -1,0 +1,6 @@
+namespace UniversalDashboard.Models
+{
+    public class Endpoint : AbstractEndpoint
+    {
+    }
+}
