@@ -63,8 +63,7 @@ namespace PowerShellUniversal.Tests
         {
             var replies = StandIn.Replies("security", SetEnvironment, "GetRunspaces");
 
-            Assert.NotEmpty(replies[1]);
-            Assert.Equal("Opened", (string)replies[1][0]["State"]);
+            Assert.Contains(replies[1], m => (string)m["State"] == "Opened" && ((string)m["Name"]).StartsWith("Runspace"));
         }
 
         [Fact]
