@@ -31,7 +31,7 @@ namespace Universal.Server
             string line;
             while ((line = input.ReadLine()) != null)
             {
-                if (!string.IsNullOrWhiteSpace(line) && !line.TrimStart().StartsWith("#"))
+                if (!string.IsNullOrWhiteSpace(line))
                 {
                     Dispatch(line.Trim());
                 }
