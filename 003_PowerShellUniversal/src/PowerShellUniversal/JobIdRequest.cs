@@ -5,7 +5,5 @@ namespace PowerShellUniversal
     [DataContract]
     public class JobIdRequest
     {
-        [DataMember(Order = 1)]
-        public long JobId { get; set; }
     }
 }

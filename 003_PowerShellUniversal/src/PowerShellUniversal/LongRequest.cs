@@ -5,7 +5,5 @@ namespace PowerShellUniversal
     [DataContract]
     public class LongRequest
     {
-        [DataMember(Order = 1)]
-        public long Value { get; set; }
     }
 }

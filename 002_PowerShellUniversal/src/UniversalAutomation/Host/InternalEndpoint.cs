@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Management.Automation.Language;
 using PowerShellUniversal;
@@ -24,7 +25,7 @@ namespace UniversalAutomation.Host
             HasAppTokenInParamBlock = HasParameter(parameters, "AppToken");
         }
 
-        private static bool HasParameter(System.Collections.Generic.List<string> parameters, string name)
+        private static bool HasParameter(List<string> parameters, string name)
         {
             return parameters != null && parameters.Any(m => m.Equals(name, StringComparison.OrdinalIgnoreCase));
         }

@@ -15,21 +15,17 @@ namespace UniversalDashboard.Execution
     /// </summary>
     public class PowerShellExecutionService : IDisposable
     {
-        private readonly DashboardHubProxy _hub;
         private readonly StateRequestService _stateRequestService;
         private readonly IUDRunspaceFactory _runspaceFactory;
         private readonly EndpointService _endpointService;
         private readonly DashboardStartup _startupInfo;
-        private readonly IClient _universalClient;
 
         public PowerShellExecutionService(DashboardHubProxy hub, StateRequestService stateRequestService, IUDRunspaceFactory runspaceFactory, EndpointService endpointService, DashboardStartup startupInfo, IClient universalClient)
         {
-            _hub = hub;
             _stateRequestService = stateRequestService;
             _runspaceFactory = runspaceFactory;
             _endpointService = endpointService;
             _startupInfo = startupInfo;
-            _universalClient = universalClient;
         }
 
         /// <summary>

@@ -13,8 +13,6 @@ namespace UniversalDashboard.Models
     {
         public string Id { get; set; }
         public ClaimsPrincipal ClaimsPrincipal { get; set; }
-        public string AppToken { get; set; }
-        public string ApiUrl { get; set; }
         public DateTime LastTouched { get; set; }
         public ConcurrentDictionary<string, SessionPage> Pages { get; } = new ConcurrentDictionary<string, SessionPage>();
 

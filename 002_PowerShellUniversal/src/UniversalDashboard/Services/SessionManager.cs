@@ -16,8 +16,6 @@ namespace UniversalDashboard.Services
         {
             var session = Sessions.GetOrAdd(sessionId, id => new DashboardSession { Id = id });
             session.ClaimsPrincipal = claimsPrincipal;
-            session.AppToken = appToken;
-            session.ApiUrl = apiUrl;
             session.LastTouched = DateTime.UtcNow;
             session.Pages.GetOrAdd(pageId ?? string.Empty, id => new SessionPage());
         }
