@@ -1,3 +1,5 @@
+// Part of the stand-in server: what the server asks of a database through the view models and
+// DatabaseExtensions, a call a line in the database mode.
 using System.Collections.Generic;
 using PowerShellUniversal;
 using UniversalAutomation.Common.Extensions;
@@ -5,10 +7,6 @@ using UniversalAutomation.ViewModels;
 
 namespace Universal.Server
 {
-    /// <summary>
-    /// What the server asks of a database through the view models and DatabaseExtensions, a call
-    /// a line in the database mode.
-    /// </summary>
     public class DatabaseCalls
     {
         private readonly IDatabase _database;

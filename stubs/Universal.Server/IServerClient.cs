@@ -1,12 +1,11 @@
+// Part of the stand-in server: the members of IClient that the agents call, served under IClient's
+// service name.
 using System.ServiceModel;
 using System.Threading.Tasks;
 using PowerShellUniversal;
 
 namespace Universal.Server
 {
-    /// <summary>
-    /// The members of IClient that the agents call, served under IClient's service name.
-    /// </summary>
     [ServiceContract(Name = "PowerShellUniversal.Client")]
     public interface IServerClient
     {

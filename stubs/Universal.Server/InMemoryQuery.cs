@@ -1,3 +1,5 @@
+// Part of the stand-in database plug-in: a query over the rows of an in-memory table, run with LINQ
+// each time it is read.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,9 +8,6 @@ using PowerShellUniversal;
 
 namespace Universal.Server
 {
-    /// <summary>
-    /// A query over the rows of an in-memory table, run with LINQ each time it is read.
-    /// </summary>
     public class InMemoryQuery<T> : IDisposableQueryable<T>
     {
         private readonly Func<IEnumerable<T>> _rows;

@@ -1,3 +1,5 @@
+// Part of the stand-in database plug-in: a table whose rows live in a list. Reads hand out copies, as
+// a database does, so a caller that changes a row it read changes nothing stored until it calls Update.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,10 +8,6 @@ using PowerShellUniversal;
 
 namespace Universal.Server
 {
-    /// <summary>
-    /// A table whose rows live in a list. Reads hand out copies, as a database does, so a caller
-    /// that changes a row it read changes nothing stored until it calls Update.
-    /// </summary>
     public class InMemoryTable<T> : InMemoryQuery<T>, ITable<T> where T : IModel
     {
         private readonly List<T> _items;

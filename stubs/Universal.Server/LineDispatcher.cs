@@ -1,3 +1,5 @@
+// Part of the stand-in server: reads one call a line, "Method JSON", calls it on the target and prints
+// "=> JSON" or "!! Type: message". The JSON is the call's argument, or its arguments as a JSON array.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,10 +11,6 @@ using Newtonsoft.Json.Linq;
 
 namespace Universal.Server
 {
-    /// <summary>
-    /// Reads one call a line, "Method JSON", calls it on the target and prints "=> JSON" or
-    /// "!! Type: message". The JSON is the call's argument, or its arguments as a JSON array.
-    /// </summary>
     public class LineDispatcher
     {
         private readonly object _target;

@@ -1,3 +1,5 @@
+// Part of the stand-in server: its secrets calls, a line each; a credential is given and shown as its
+// UserName and Password.
 using System;
 using System.Collections.Generic;
 using System.Management.Automation;
@@ -8,10 +10,6 @@ using UniversalAutomation.Common;
 
 namespace Universal.Server
 {
-    /// <summary>
-    /// The secrets calls of the server, a line each: a credential is given and shown as its
-    /// UserName and Password.
-    /// </summary>
     public class SecretCalls
     {
         private readonly SecretManagerService _service;

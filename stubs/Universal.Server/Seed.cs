@@ -1,11 +1,9 @@
+// Part of the stand-in database plug-in: the seed file of the stand-in server's database mode.
 using System.Collections.Generic;
 using PowerShellUniversal;
 
 namespace Universal.Server
 {
-    /// <summary>
-    /// The seed file of the database mode.
-    /// </summary>
     public class Seed
     {
         public List<Job> Jobs { get; set; }

@@ -1,3 +1,5 @@
+// Part of the stand-in server: the server side that the agents call back. It learns each agent's
+// port and prints every call-back as a line starting with "<< ".
 using System;
 using System.IO;
 using System.Threading;
@@ -7,10 +9,6 @@ using PowerShellUniversal;
 
 namespace Universal.Server
 {
-    /// <summary>
-    /// The server side that the agents call back: it learns each agent's port and prints every
-    /// call-back as a line starting with "&lt;&lt; ".
-    /// </summary>
     public class ServerSide : IAgent, IServerClient, IDashboardClient
     {
         private readonly TextWriter _output;

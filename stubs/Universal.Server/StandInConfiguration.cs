@@ -1,13 +1,11 @@
+// Part of the stand-in server: the server's settings as the stand-in keeps them; SECRETSTORE_PASSWORD,
+// when set, gives the SecretStore vault's password.
 using System;
 using System.Collections.Generic;
 using PowerShellUniversal;
 
 namespace Universal.Server
 {
-    /// <summary>
-    /// The server's settings as the stand-in keeps them; SECRETSTORE_PASSWORD, when set, gives the
-    /// SecretStore vault's password.
-    /// </summary>
     public class StandInConfiguration : IConfigurationService
     {
         private readonly Dictionary<ConfigurationSetting, string> _settings = new Dictionary<ConfigurationSetting, string>
