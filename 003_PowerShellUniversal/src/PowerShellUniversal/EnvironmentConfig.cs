@@ -19,15 +19,6 @@ namespace PowerShellUniversal
         public string Command { get; set; }
 
         [DataMember(Order = 5)]
-        public List<string> Modules { get; set; } = new List<string>();
-
-        [DataMember(Order = 6)]
         public List<string> PSModulePath { get; set; } = new List<string>();
-
-        [DataMember(Order = 7)]
-        public List<Variable> Variables { get; set; } = new List<Variable>();
-
-        [DataMember(Order = 8)]
-        public List<string> StartupScripts { get; set; } = new List<string>();
     }
 }

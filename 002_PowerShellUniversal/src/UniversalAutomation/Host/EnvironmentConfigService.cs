@@ -16,29 +16,11 @@ namespace UniversalAutomation.Host
         {
             var sessionState = InitialSessionState.CreateDefault();
 
-            // Module paths are appended to this process's PSModulePath so the modules below resolve.
+            // Module paths are appended to this process's PSModulePath so that a startup module resolves.
             foreach (var path in config.PSModulePath)
             {
                 Log($"Adding module path {path}.");
                 Environment.SetEnvironmentVariable("PSModulePath", Environment.GetEnvironmentVariable("PSModulePath") + Path.PathSeparator + path);
-            }
-
-            if (config.Modules.Count > 0)
-            {
-                Log($"Importing modules {string.Join(", ", config.Modules)}.");
-                sessionState.ImportPSModule(config.Modules.ToArray());
-            }
-
-            foreach (var variable in config.Variables)
-            {
-                sessionState.Variables.Add(new SessionStateVariableEntry(variable.Name, variable.Value, string.Empty));
-            }
-
-            // Startup scripts run each time a runspace built from this state opens.
-            foreach (var script in config.StartupScripts)
-            {
-                Log($"Adding startup script {script}.");
-                sessionState.StartupScripts.Add(script);
             }
 
             return sessionState;
