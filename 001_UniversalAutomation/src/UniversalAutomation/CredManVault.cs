@@ -10,9 +10,9 @@ namespace UniversalAutomation
     /// </summary>
     public class CredManVault : ISecretVault
     {
-        public string Name => "CredentialManager";
-        public string Module => "CredentialManagerVault";
-        public bool Supported => RuntimeInformation.IsOSPlatform(OSPlatform.Windows);
+        public string Name { get { return "CredentialManager"; } }
+        public string Module { get { return "CredentialManagerVault"; } }
+        public bool Supported { get { return RuntimeInformation.IsOSPlatform(OSPlatform.Windows); } }
 
         public void Configure(PowerShell powerShell, IConfigurationService configurationService)
         {

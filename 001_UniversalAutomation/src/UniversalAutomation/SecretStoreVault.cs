@@ -9,9 +9,9 @@ namespace UniversalAutomation
     /// </summary>
     public class SecretStoreVault : ISecretVault
     {
-        public string Name => "SecretStore";
-        public string Module => "Microsoft.PowerShell.SecretStore";
-        public bool Supported => true;
+        public string Name { get { return "SecretStore"; } }
+        public string Module { get { return "Microsoft.PowerShell.SecretStore"; } }
+        public bool Supported { get { return true; } }
 
         public void Configure(PowerShell powerShell, IConfigurationService configurationService)
         {
@@ -29,7 +29,7 @@ namespace UniversalAutomation
 
         private static System.Security.SecureString Password(IConfigurationService configurationService)
         {
-            return (configurationService.GetSetting(ConfigurationSetting.SecretStorePassword) ?? string.Empty).ToSecureString();
+            return configurationService.GetSetting(ConfigurationSetting.SecretStorePassword).ToSecureString();
         }
     }
 }

@@ -8,6 +8,9 @@ namespace PowerShellUniversal
         [DataMember(Order = 1)]
         public bool Value { get; set; }
 
-        public static implicit operator BoolRequest(bool value) => new BoolRequest { Value = value };
+        public static implicit operator BoolRequest(bool value)
+        {
+            return new BoolRequest { Value = value };
+        }
     }
 }

@@ -11,8 +11,9 @@ namespace PowerShellUniversal
         [DataMember(Order = 1)]
         public string Value { get; set; }
 
-        public static implicit operator StringRequest(string value) => new StringRequest { Value = value };
-
-        public static implicit operator string(StringRequest request) => request?.Value;
+        public static implicit operator StringRequest(string value)
+        {
+            return new StringRequest { Value = value };
+        }
     }
 }

@@ -18,13 +18,13 @@ namespace UniversalDashboard.Execution
             _hostState = hostState;
         }
 
-        public override PSObject PrivateData => new PSObject(_hostState);
-        public override CultureInfo CurrentCulture => CultureInfo.CurrentCulture;
-        public override CultureInfo CurrentUICulture => CultureInfo.CurrentUICulture;
+        public override PSObject PrivateData { get { return new PSObject(_hostState); } }
+        public override CultureInfo CurrentCulture { get { return CultureInfo.CurrentCulture; } }
+        public override CultureInfo CurrentUICulture { get { return CultureInfo.CurrentUICulture; } }
         public override Guid InstanceId { get; } = Guid.NewGuid();
-        public override string Name => "UDHost";
-        public override PSHostUserInterface UI => null;
-        public override Version Version => new Version(1, 0);
+        public override string Name { get { return "UDHost"; } }
+        public override PSHostUserInterface UI { get { return null; } }
+        public override Version Version { get { return new Version(1, 0); } }
 
         public override void EnterNestedPrompt()
         {

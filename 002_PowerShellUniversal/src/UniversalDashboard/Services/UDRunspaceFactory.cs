@@ -29,7 +29,7 @@ namespace UniversalDashboard.Services
         {
             _sessionState = sessionState;
             _host = host;
-            _environment = environment ?? new ExecutionEnvironment();
+            _environment = environment;
             _available = _environment.MaxRunspaces > 0 ? new SemaphoreSlim(_environment.MaxRunspaces) : null;
         }
 

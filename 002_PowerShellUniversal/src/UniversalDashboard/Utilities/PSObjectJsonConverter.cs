@@ -11,7 +11,7 @@ namespace UniversalDashboard.Utilities
     /// </summary>
     public class PSObjectJsonConverter : JsonConverter
     {
-        public override bool CanRead => false;
+        public override bool CanRead { get { return false; } }
 
         public override bool CanConvert(Type objectType)
         {
