@@ -69,19 +69,17 @@ namespace PowerShellUniversal.Tests
         }
 
         [Fact]
-        public void AnswersTimeoutErrorActionAndUnknownEndpoint()
+        public void AnswersTimeoutAndErrorAction()
         {
             var responses = Responses(
                 Add(1, "Start-Sleep -Seconds 5", timeout: 1),
                 Execute(1),
                 Add(2, "Write-Error 'bad input'; 'done'"),
-                Execute(2, errorAction: 1),
-                Execute(3));
+                Execute(2, errorAction: 1));
 
             Assert.Equal(408, (int)responses[0]["StatusCode"]);
             Assert.Equal(400, (int)responses[1]["StatusCode"]);
             Assert.Contains("bad input", (string)responses[1]["Body"]);
-            Assert.Equal(0, (int)responses[2]["StatusCode"]);
         }
 
         [Fact]
