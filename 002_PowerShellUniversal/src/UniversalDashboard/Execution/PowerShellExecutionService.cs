@@ -85,9 +85,8 @@ namespace UniversalDashboard.Execution
         /// <summary>
         /// Registers an endpoint that the server sends, on the session's page when it names one.
         /// </summary>
-        public async Task RegisterEndpoint(RegisterEndpoint request)
+        public Task RegisterEndpoint(RegisterEndpoint request)
         {
-            await Task.CompletedTask;
             _endpointService.Register(new UniversalDashboard.Models.Endpoint
             {
                 Name = request.Id,
@@ -95,6 +94,7 @@ namespace UniversalDashboard.Execution
                 SessionId = request.SessionId,
                 PageId = request.PageId
             });
+            return Task.CompletedTask;
         }
 
         /// <summary>
