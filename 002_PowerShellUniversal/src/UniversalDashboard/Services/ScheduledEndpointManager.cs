@@ -75,12 +75,7 @@ namespace UniversalDashboard.Services
 
         private void Run(AbstractEndpoint endpoint)
         {
-            if (_running.ContainsKey(endpoint.Name))
-            {
-                return;
-            }
-
-            _running[endpoint.Name] = Task.Run(async () =>
+            var run = new Task<Task>(async () =>
             {
                 try
                 {
@@ -95,6 +90,12 @@ namespace UniversalDashboard.Services
                     _running.TryRemove(endpoint.Name, out _);
                 }
             });
+
+            // The run is listed before it starts, so its own removal can't come ahead of the listing.
+            if (_running.TryAdd(endpoint.Name, run.Unwrap()))
+            {
+                run.Start();
+            }
         }
     }
 }
