@@ -75,11 +75,15 @@ namespace PowerShellUniversal.Tests
                 Add(1, "Start-Sleep -Seconds 5", timeout: 1),
                 Execute(1),
                 Add(2, "Write-Error 'bad input'; 'done'"),
-                Execute(2, errorAction: 1));
+                Execute(2, errorAction: 1),
+                Add(3, "throw 'store offline'", timeout: 30),
+                Execute(3));
 
             Assert.Equal(408, (int)responses[0]["StatusCode"]);
             Assert.Equal(400, (int)responses[1]["StatusCode"]);
             Assert.Contains("bad input", (string)responses[1]["Body"]);
+            Assert.Equal(400, (int)responses[2]["StatusCode"]);
+            Assert.Equal("store offline", (string)responses[2]["Body"]);
         }
 
         [Fact]

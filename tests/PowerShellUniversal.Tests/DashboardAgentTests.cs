@@ -72,6 +72,12 @@ $EndpointService.Register((New-Object UniversalDashboard.Models.Endpoint -Proper
 
             Assert.Contains("<< StartupError \"\"", lines);
             Assert.StartsWith("no dashboard here", (string)JToken.Parse(lines.Last().Substring(3))["Value"]);
+
+            lines = StandIn.Run("dashboard", Startup("Write-Error 'minor'; @{ title = 'Ops' }"), "StartDashboard", "GetTitle");
+
+            Assert.Contains("<< LogError \"Startup: minor\"", lines);
+            Assert.Contains("<< StartupComplete", lines);
+            Assert.Equal("Ops", (string)JToken.Parse(lines.Last().Substring(3))["Value"]);
         }
 
         [Fact]
@@ -114,14 +120,16 @@ $EndpointService.Register((New-Object UniversalDashboard.Models.Endpoint -Proper
                 Execute(new { EndpointId = "admin", Roles = new[] { "reader" } }),
                 Execute(new { EndpointId = "admin", Roles = new[] { "admin" } }),
                 Execute(new { EndpointId = "static", Roles = new[] { "reader" } }),
+                Execute(new { EndpointId = "static", Roles = new[] { "admin" } }),
                 Execute(new { Content = "throw 'kaput'" })));
 
             Assert.Equal((int)ExecutionResultType.UnknownEndpoint, (int)replies[0]["Type"]);
             Assert.Equal((int)ExecutionResultType.UnauthorizedEndpoint, (int)replies[1]["Type"]);
             Assert.Equal("granted", (string)replies[2]["Data"]);
-            Assert.Equal("fixed", (string)replies[3]["Data"]);
-            Assert.Equal((int)ExecutionResultType.Error, (int)replies[4]["Type"]);
-            Assert.Equal("kaput", (string)replies[4]["ExtendedErrorMessage"]);
+            Assert.Equal((int)ExecutionResultType.UnauthorizedEndpoint, (int)replies[3]["Type"]);
+            Assert.Equal("fixed", (string)replies[4]["Data"]);
+            Assert.Equal((int)ExecutionResultType.Error, (int)replies[5]["Type"]);
+            Assert.Equal("kaput", (string)replies[5]["ExtendedErrorMessage"]);
         }
 
         [Fact]

@@ -49,12 +49,14 @@ namespace Security
             }
             catch (Exception e)
             {
-                // Exceptions with no inner exception are swallowed, so Start returns as if it had
-                // succeeded.
+                // The inner exception, where there is one, is the cause; else the exception
+                // itself is rethrown.
                 if (e.InnerException != null)
                 {
                     throw e.InnerException;
                 }
+
+                throw;
             }
         }
     }

@@ -61,9 +61,11 @@ namespace UniversalDashboard
                 {
                     Console.WriteLine(e.InnerException.Message);
                     // Rethrowing only the inner exception drops the outer stack; an exception with
-                    // no inner one is logged and swallowed, so Start then returns normally.
+                    // no inner one is rethrown as it is.
                     throw e.InnerException;
                 }
+
+                throw;
             }
         }
     }

@@ -49,11 +49,14 @@ namespace PowerShellUniversal.Host
             }
             catch (Exception e)
             {
-                // Exceptions with no inner exception are swallowed, so Start returns normally.
+                // The inner exception, where there is one, is the cause; else the exception
+                // itself is rethrown.
                 if (e.InnerException != null)
                 {
                     throw e.InnerException;
                 }
+
+                throw;
             }
         }
     }

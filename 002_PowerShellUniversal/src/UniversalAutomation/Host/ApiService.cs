@@ -268,10 +268,11 @@ namespace UniversalAutomation.Host
                             {
                                 // EndInvoke is still called after a stop so the async call is
                                 // completed; any exception from the stopped pipeline is swallowed
-                                // and the timeout flag decides the response.
+                                // and the timeout flag decides the response. A script error from a
+                                // run that was not stopped reaches the caller as a 400.
                                 result = powerShell.EndInvoke(asyncResult);
                             }
-                            catch
+                            catch when (timedOut)
                             {
 
                             }

@@ -173,14 +173,12 @@ namespace UniversalAutomation.Host
                         {
                             foreach (var error in powerShell.Streams.Error)
                             {
-                                // Calls ScriptStackTrace.ToString() directly, which throws if the
-                                // record has no script stack trace. That exception lands in the
-                                // general catch below.
+                                // A record with no script stack trace adds an empty line.
                                 stringBuilder.AppendLine(error.ToString().ToString());
                                 await _client.LogError("Startup: " + error);
 
-                                stringBuilder.AppendLine(error.ScriptStackTrace.ToString());
-                                await _client.LogError("Startup: " + error.ScriptStackTrace.ToString());
+                                stringBuilder.AppendLine(error.ScriptStackTrace);
+                                await _client.LogError("Startup: " + error.ScriptStackTrace);
 
                                 if (error.Exception != null)
                                 {
@@ -198,6 +196,12 @@ namespace UniversalAutomation.Host
                             // available through GetStartupError instead.
                             await _client.StartupError(string.Empty);
                             _startupError = stringBuilder.ToString();
+
+                            // The startup runspace and the factory are released, as no execution
+                            // service takes them over.
+                            rs.Runspace.Dispose();
+                            Runspace.DefaultRunspace = null;
+                            runspaceFactory.Dispose();
 
                             // Returning leaves _executionService and the scheduler unset. Endpoint
                             // calls made after this point will fail.
@@ -227,10 +231,11 @@ namespace UniversalAutomation.Host
                         });
                     }
 
-                    // This disposes the startup runspace through the thread default and clears the
-                    // default, so later PowerShell.Create calls on this thread do not bind to a
-                    // disposed runspace.
-                    Runspace.DefaultRunspace.Dispose();
+                    // This disposes the startup runspace and clears the thread default, so later
+                    // PowerShell.Create calls on this thread do not bind to a disposed runspace.
+                    // The awaits above may have resumed on another thread, so the runspace is
+                    // reached through rs and not through the thread default.
+                    rs.Runspace.Dispose();
                     Runspace.DefaultRunspace = null;
                 }
 
@@ -284,7 +289,10 @@ namespace UniversalAutomation.Host
         {
             try
             {
+                // Swapped under the semaphore, so a start in progress reads one set of settings.
+                await _semaphoreSlim.WaitAsync();
                 startupInfoMessage = request;
+                _semaphoreSlim.Release();
                 startInfoSent.Set();
 
                 if (_isStarted)
@@ -356,23 +364,6 @@ namespace UniversalAutomation.Host
         public async ValueTask<DashboardExecuteEndpointResponse> ExecuteEndpoint(DashboardExecuteEndpointRequest request)
         {
             var endpointId = request.EndpointId;
-
-            if (!string.IsNullOrEmpty(request.Content))
-            {
-                var contentEndpoint = new Endpoint { Name = Guid.NewGuid().ToString() };
-                endpointId = contentEndpoint.Name;
-                contentEndpoint.ScriptBlock = ScriptBlock.Create(request.Content);
-                _endpointService.Register(contentEndpoint);
-            }
-
-            // This lookup ignores session and page, so it only finds global endpoints. A static
-            // value short-circuits execution, including the role check further down.
-            var ep = _endpointService.Get(endpointId, null, null);
-
-            if (ep?.StaticValue != null)
-            {
-                return new DashboardExecuteEndpointResponse { Data = ep.StaticValue };
-            }
 
             var executionContext = new PowerShellUniversal.ExecutionContext();
 
@@ -521,6 +512,14 @@ namespace UniversalAutomation.Host
                 }
             }
 
+            if (!string.IsNullOrEmpty(request.Content))
+            {
+                var contentEndpoint = new Endpoint { Name = Guid.NewGuid().ToString() };
+                endpointId = contentEndpoint.Name;
+                contentEndpoint.ScriptBlock = ScriptBlock.Create(request.Content);
+                _endpointService.Register(contentEndpoint);
+            }
+
             AbstractEndpoint endpoint = null;
 
             if (!string.IsNullOrEmpty(endpointId))
@@ -568,6 +567,15 @@ namespace UniversalAutomation.Host
                         }
                     }
                 }
+            }
+
+            // This lookup ignores session and page, so it only finds global endpoints. A static
+            // value short-circuits execution once the role check above has passed.
+            var ep = _endpointService.Get(endpointId, null, null);
+
+            if (ep?.StaticValue != null)
+            {
+                return new DashboardExecuteEndpointResponse { Data = ep.StaticValue };
             }
 
             try
@@ -648,9 +656,9 @@ namespace UniversalAutomation.Host
             }
             finally
             {
-                // Removes the temporary script endpoint on every path out of the try block.
-                // Returns made before the try block, such as the static value or unauthorized
-                // cases, skip this and leave the endpoint registered.
+                // Removes the temporary script endpoint on every path out of the try block. It is
+                // registered only after the request values are read, and it has no role or static
+                // value, so no return before the try block leaves it registered.
                 if (!string.IsNullOrEmpty(request.Content))
                 {
                     using (MiniProfiler.Current.Step("DashboardService.UnregisterEndpoint"))
