@@ -311,9 +311,9 @@ namespace Security
                             }
                             catch (Exception e)
                             {
-                                // Appended, like the stream errors below, so messages from earlier
-                                // scripts in this request are kept.
-                                response.InternalErrorMessage += Environment.NewLine + e.Message;
+                                // Assigning here replaces any message from earlier scripts in this
+                                // request, while stream errors below are appended.
+                                response.InternalErrorMessage = e.Message;
                             }
                         }
 
