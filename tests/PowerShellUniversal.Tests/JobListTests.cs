@@ -55,6 +55,7 @@ namespace PowerShellUniversal.Tests
         [InlineData("Status", OrderDirection.Ascending, new long[] { 1, 5 })]
         [InlineData("StartTime", OrderDirection.Ascending, new long[] { 7, 6 })]
         [InlineData("EndTime", OrderDirection.Descending, new long[] { 7, 6 })]
+        [InlineData("Name", OrderDirection.Ascending, new long[] { 2, 3 })]
         public void CountsAllThenPagesInTheNamedOrder(string orderBy, OrderDirection direction, long[] ids)
         {
             var viewModel = new JobPagedViewModel { OrderBy = orderBy, OrderDirection = direction, Skip = 1, Take = 2 };

@@ -30,10 +30,11 @@ namespace PowerShellUniversal.Tests
                 "SetSecret [\"DbPassword\",\"p@ss\",\"SecretStore\"]",
                 "SetSecret [\"Service\",{\"UserName\":\"svc\",\"Password\":\"hunter2\"},\"SecretStore\"]",
                 "SecretExists [\"SecretStore\",\"Service\"]",
-                "SecretExists [\"SecretStore\",\"Other\"]");
+                "SecretExists [\"SecretStore\",\"Other\"]",
+                "SetSecret [\"Empty\",null,\"SecretStore\"]");
             var read = StandIn.Replies("secrets", "GetSecret [\"SecretStore\",\"DbPassword\"]", "GetSecret [\"SecretStore\",\"Service\"]");
 
-            Assert.Equal(new[] { true, true, true, false }, set.Select(m => (bool)m).ToArray());
+            Assert.Equal(new[] { true, true, true, false, false }, set.Select(m => (bool)m).ToArray());
             Assert.Equal("p@ss", (string)read[0]);
             Assert.Equal("svc", (string)read[1]["UserName"]);
             Assert.Equal("hunter2", (string)read[1]["Password"]);

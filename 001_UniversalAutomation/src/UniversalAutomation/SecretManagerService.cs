@@ -245,15 +245,19 @@ namespace UniversalAutomation
                     throw new Exception($"Failed to load user profile ({error}). {new Win32Exception(error)}");
                 }
 
+                // The token is closed below, so the safe handle is marked invalid once it is and
+                // does not close it again.
+                var tokenHandle = new SafeAccessTokenHandle(cachedToken);
                 try
                 {
                    // Unloading and closing happen in finally, so they run even when func throws.
-                   result = WindowsIdentity.RunImpersonated(new SafeAccessTokenHandle(cachedToken), func);
+                   result = WindowsIdentity.RunImpersonated(tokenHandle, func);
                 }
                 finally
                 {
                     Native.UnloadUserProfile(cachedToken, profileInfo.hProfile);
                     Native.CloseHandle(cachedToken);
+                    tokenHandle.SetHandleAsInvalid();
                 }
             }
             else
@@ -353,7 +357,7 @@ namespace UniversalAutomation
         }
 
         /// <summary>
-        /// Returns true even when Set-Secret reports errors. Only exceptions give false.
+        /// Returns false when Set-Secret reports errors or throws.
         /// </summary>
         private bool SetSecretImpl(string name, object value, string vault)
         {
@@ -373,6 +377,7 @@ namespace UniversalAutomation
                     {
                         var err = powerShell.Streams.Error.First();
                         logger?.LogWarning($"There was an error attempting to set the set :" + err.ToString());
+                        return false;
                     }
                 }
 

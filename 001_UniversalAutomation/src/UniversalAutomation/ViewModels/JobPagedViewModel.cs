@@ -78,26 +78,26 @@ namespace UniversalAutomation.ViewModels
 
             if (this.HasPageProperties)
             {
-                // An OrderBy that matches none of these names leaves Page unset, and the loop
-                // below then fails on a null Page.
+                // An OrderBy that matches none of these names pages by Id.
                 if (this.OrderBy.Equals("Id", StringComparison.OrdinalIgnoreCase))
                 {
                     Page = queryable.Page(m => m.Id, OrderDirection, Skip.Value, Take.Value);
                 }
-
-                if (this.OrderBy.Equals("Status", StringComparison.OrdinalIgnoreCase))
+                else if (this.OrderBy.Equals("Status", StringComparison.OrdinalIgnoreCase))
                 {
                     Page = queryable.Page(m => m.Status, OrderDirection, Skip.Value, Take.Value);
                 }
-
-                if (this.OrderBy.Equals("StartTime", StringComparison.OrdinalIgnoreCase))
+                else if (this.OrderBy.Equals("StartTime", StringComparison.OrdinalIgnoreCase))
                 {
                     Page = queryable.Page(m => m.StartTime, OrderDirection, Skip.Value, Take.Value);
                 }
-
-                if (this.OrderBy.Equals("EndTime", StringComparison.OrdinalIgnoreCase))
+                else if (this.OrderBy.Equals("EndTime", StringComparison.OrdinalIgnoreCase))
                 {
                     Page = queryable.Page(m => m.EndTime, OrderDirection, Skip.Value, Take.Value);
+                }
+                else
+                {
+                    Page = queryable.Page(m => m.Id, OrderDirection, Skip.Value, Take.Value);
                 }
             }
             else

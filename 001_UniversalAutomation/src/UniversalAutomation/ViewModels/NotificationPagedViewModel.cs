@@ -37,15 +37,18 @@ namespace UniversalAutomation.ViewModels
 
             if (this.HasPageProperties)
             {
-                // Any other OrderBy leaves Page unset even though HasPageProperties is true.
+                // Any other OrderBy pages by Id.
                 if (this.OrderBy.Equals("Id", StringComparison.OrdinalIgnoreCase))
                 {
                     Page = queryable.Page(m => m.Id, OrderDirection, Skip.Value, Take.Value);
                 }
-
-                if (this.OrderBy.Equals("CreatedTime", StringComparison.OrdinalIgnoreCase))
+                else if (this.OrderBy.Equals("CreatedTime", StringComparison.OrdinalIgnoreCase))
                 {
                     Page = queryable.Page(m => m.CreatedTime, OrderDirection, Skip.Value, Take.Value);
+                }
+                else
+                {
+                    Page = queryable.Page(m => m.Id, OrderDirection, Skip.Value, Take.Value);
                 }
             }
             else
