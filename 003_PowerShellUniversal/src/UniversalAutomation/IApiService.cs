@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Http;
 using PowerShellUniversal;
+using Endpoint = PowerShellUniversal.Endpoint;
 
 namespace UniversalAutomation
 {
