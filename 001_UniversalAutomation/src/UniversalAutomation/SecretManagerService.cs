@@ -245,8 +245,8 @@ namespace UniversalAutomation
                     throw new Exception($"Failed to load user profile ({error}). {new Win32Exception(error)}");
                 }
 
-                // The token is closed below, so the safe handle is marked invalid once it is and
-                // does not close it again.
+                // CloseHandle below closes the token, so the safe handle is then marked invalid
+                // and does not close it a second time.
                 var tokenHandle = new SafeAccessTokenHandle(cachedToken);
                 try
                 {
