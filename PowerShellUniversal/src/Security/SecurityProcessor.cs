@@ -236,7 +236,7 @@ namespace Security
 
             // MiniProfiler.Current is used without a null check, so this needs an active profiling
             // session.
-            using (StackExchange.Profiling.MiniProfiler.Current.Step("CreateRunspace"))
+            using (MiniProfiler.Current.Step("CreateRunspace"))
             using (Runspace runspace = RunspaceFactory.CreateRunspace(_initialSessionState))
             {
                 // The user is read once and passed as the User parameter to every script.

@@ -50,7 +50,7 @@ namespace Security
                 new ChannelOption("grpc.max_send_message_length", -1)
             });
 
-            _client = ProtoBuf.Grpc.Client.GrpcClientFactory.CreateGrpcService<IAgent>(_channel);
+            _client = GrpcClientFactory.CreateGrpcService<IAgent>(_channel);
 
             _server = new Server(new[] { 
                 new ChannelOption("grpc.max_receive_message_length", -1),

@@ -24,7 +24,7 @@ namespace UniversalDashboard
         private ManualResetEvent startInfoSent;
         private ManualResetEvent shutdown;
 
-        private UniversalAutomation.Host.UniversalDashboardService _universalDashboardService;
+        private UniversalDashboardService _universalDashboardService;
 
         public void Start(int port, int parentProcessId, int universalPort)
         {
@@ -54,10 +54,10 @@ namespace UniversalDashboard
                 new ChannelOption("grpc.max_send_message_length", -1)
             });
 
-            _client = ProtoBuf.Grpc.Client.GrpcClientFactory.CreateGrpcService<IDashboardClient>(_channel);
+            _client = GrpcClientFactory.CreateGrpcService<IDashboardClient>(_channel);
             var universalClient = GrpcUniversalClient.GetClient(universalPort);
 
-            _universalDashboardService = new UniversalAutomation.Host.UniversalDashboardService(_client, universalClient);
+            _universalDashboardService = new UniversalDashboardService(_client, universalClient);
 
             _server = new Server(new[] { 
                 new ChannelOption("grpc.max_receive_message_length", -1),

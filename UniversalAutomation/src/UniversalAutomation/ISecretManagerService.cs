@@ -21,7 +21,7 @@ namespace UniversalAutomation
         /// <summary>
         /// Runs func as the user whose credential is stored in the given secret variable.
         /// </summary>
-        T RunImpersonated<T>(PowerShellUniversal.Variable credential, Func<T> func);
+        T RunImpersonated<T>(Variable credential, Func<T> func);
         void RegisterDefaultVaults();
     }
 }

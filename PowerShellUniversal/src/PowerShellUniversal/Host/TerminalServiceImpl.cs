@@ -43,7 +43,7 @@ namespace PowerShellUniversal.Host
             {
             }
 
-            GrpcEnvironment.SetLogger(new Grpc.Core.Logging.ConsoleLogger());
+            GrpcEnvironment.SetLogger(new ConsoleLogger());
             _universalClient = GrpcUniversalClient.GetClient(universalPort);
 
             _server = new Server(new[] {

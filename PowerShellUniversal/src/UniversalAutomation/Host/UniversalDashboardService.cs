@@ -174,7 +174,7 @@ namespace UniversalAutomation.Host
                             foreach (var error in powerShell.Streams.Error)
                             {
                                 // A record with no script stack trace adds an empty line.
-                                stringBuilder.AppendLine(error.ToString().ToString());
+                                stringBuilder.AppendLine(error.ToString());
                                 await _client.LogError("Startup: " + error);
 
                                 stringBuilder.AppendLine(error.ScriptStackTrace);
@@ -606,7 +606,7 @@ namespace UniversalAutomation.Host
                         // boolean, not as a one-element array.
                         if (objects.Count == 1 && bool.TryParse(objects[0].ToString(), out var boolResult))
                         {
-                            data = Newtonsoft.Json.JsonConvert.SerializeObject(boolResult, new JsonSerializerSettings
+                            data = JsonConvert.SerializeObject(boolResult, new JsonSerializerSettings
                             {
                                 ContractResolver = new CustomContractResolver(),
                                 NullValueHandling = NullValueHandling.Ignore,
@@ -616,7 +616,7 @@ namespace UniversalAutomation.Host
                         else
                         {
 
-                            data = Newtonsoft.Json.JsonConvert.SerializeObject(objects, new JsonSerializerSettings
+                            data = JsonConvert.SerializeObject(objects, new JsonSerializerSettings
                             {
                                 ContractResolver = new CustomContractResolver(),
                                 NullValueHandling = NullValueHandling.Ignore,

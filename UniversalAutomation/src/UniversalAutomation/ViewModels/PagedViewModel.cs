@@ -33,6 +33,6 @@ namespace UniversalAutomation.ViewModels
         /// <summary>
         /// The filter is applied after the subclass's own filtering and before Total is counted.
         /// </summary>
-        public abstract void PopulatePage(IDatabase database, System.Linq.Expressions.Expression<Func<T, bool>> filter = null);
+        public abstract void PopulatePage(IDatabase database, Expression<Func<T, bool>> filter = null);
     }
 }
