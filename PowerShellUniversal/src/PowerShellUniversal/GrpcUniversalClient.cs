@@ -10,12 +10,12 @@ namespace PowerShellUniversal
     {
         public static IClient GetClient(int port)
         {
-            var _channel = new Channel($"localhost:{port}", ChannelCredentials.Insecure, new[] { 
+            var channel = new Channel($"localhost:{port}", ChannelCredentials.Insecure, new[] { 
                 new ChannelOption("grpc.max_receive_message_length", -1),
                 new ChannelOption("grpc.max_send_message_length", -1)
             });
 
-            return _channel.CreateGrpcService<IClient>();
+            return channel.CreateGrpcService<IClient>();
         }
     }
 }

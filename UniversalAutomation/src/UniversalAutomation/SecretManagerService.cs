@@ -188,7 +188,7 @@ namespace UniversalAutomation
                    
                     // Returns default(T) when the secret is missing or cannot be converted to T,
                     // and errors are only logged.
-                    var passwd = powerShell.Invoke<T>().FirstOrDefault();
+                    var secret = powerShell.Invoke<T>().FirstOrDefault();
 
                         if (powerShell.HadErrors)
                         {
@@ -196,7 +196,7 @@ namespace UniversalAutomation
                             logger?.LogError(err.Exception, $"Failed to read secret: {err}");
                         }
 
-                        return passwd;
+                        return secret;
                 }
             }
             catch (Exception ex)

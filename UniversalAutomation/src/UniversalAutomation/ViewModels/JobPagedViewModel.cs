@@ -40,9 +40,9 @@ namespace UniversalAutomation.ViewModels
             return parameters;
         }
 
-        public override void PopulatePage(IDatabase _database, System.Linq.Expressions.Expression<Func<Job, bool>> filter = null)
+        public override void PopulatePage(IDatabase database, Expression<Func<Job, bool>> filter = null)
         {
-            var queryable = default(IUaQueryable<Job>);
+            IUaQueryable<Job> queryable;
 
             if(this.Status.HasValue)
             {
@@ -50,20 +50,20 @@ namespace UniversalAutomation.ViewModels
                 // They match no stored status themselves.
                 if(this.Status == JobStatus.Active)
                 {
-                    queryable = _database.Jobs.Where(m => m.Status == JobStatus.Running || m.Status == JobStatus.Canceling || m.Status == JobStatus.WaitingOnFeedback || m.Status == JobStatus.Queued);
+                    queryable = database.Jobs.Where(m => m.Status == JobStatus.Running || m.Status == JobStatus.Canceling || m.Status == JobStatus.WaitingOnFeedback || m.Status == JobStatus.Queued);
                 }
                 else if(this.Status == JobStatus.Historical)
                 {
-                    queryable = _database.Jobs.Where(m => m.Status == JobStatus.Canceled || m.Status == JobStatus.Failed || m.Status == JobStatus.Completed);
+                    queryable = database.Jobs.Where(m => m.Status == JobStatus.Canceled || m.Status == JobStatus.Failed || m.Status == JobStatus.Completed);
                 }
                 else
                 {
-                    queryable = _database.Jobs.Where(m => m.Status == this.Status.Value);
+                    queryable = database.Jobs.Where(m => m.Status == this.Status.Value);
                 }
             }
             else
             {
-                queryable = _database.Jobs;
+                queryable = database.Jobs;
             }
 
             // Identity is loaded eagerly so each job's identity is available without a query per
@@ -110,7 +110,7 @@ namespace UniversalAutomation.ViewModels
             {
                 // This runs one Scripts query for each job on the page, to flag jobs whose script
                 // no longer exists.
-                item.IsScriptDeleted = !_database.Scripts.Where(m => m.FullPath == item.ScriptFullPath).Exists();
+                item.IsScriptDeleted = !database.Scripts.Where(m => m.FullPath == item.ScriptFullPath).Exists();
 
                 // Clear these values from the query
                 item.AccessToken = null;

@@ -25,9 +25,9 @@ namespace UniversalAutomation.ViewModels
             return parameters;
         }
 
-        public override void PopulatePage(IDatabase _database, System.Linq.Expressions.Expression<Func<Notification, bool>> filter = null)
+        public override void PopulatePage(IDatabase database, Expression<Func<Notification, bool>> filter = null)
         {
-            IUaQueryable<Notification> queryable = _database.Notifications;
+            IUaQueryable<Notification> queryable = database.Notifications;
             queryable = queryable.Include(m => m.Identity);
 
             if (filter != null) queryable = queryable.Where(filter);
