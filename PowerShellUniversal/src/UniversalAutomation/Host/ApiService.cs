@@ -289,9 +289,9 @@ namespace UniversalAutomation.Host
                         };
                     }
 
-                    // When ErrorAction is 1, any error record turns the response into a 400 whose
+                    // When ErrorAction is Stop, any error record turns the response into a 400 whose
                     // body lists each error with its script stack trace.
-                    if (request.ErrorAction == 1 && powerShell.HadErrors)
+                    if (request.ErrorAction == (int)ActionPreference.Stop && powerShell.HadErrors)
                     {
                         var body = new StringBuilder();
 
@@ -352,22 +352,22 @@ namespace UniversalAutomation.Host
                     // Remaining output is serialized in a second pipeline on the same runspace,
                     // limited to 5 seconds; on timeout the body is the explanatory message with
                     // status 408.
-                    using (var powerShell2 = PowerShell.Create())
+                    using (var jsonPowerShell = PowerShell.Create())
                     {
-                        reference.SetRunspace(powerShell2);
+                        reference.SetRunspace(jsonPowerShell);
 
-                        powerShell2.AddCommand("ConvertTo-Json").AddParameter("InputObject", result).AddParameter("Depth", 100).AddParameter("Compress");                        
+                        jsonPowerShell.AddCommand("ConvertTo-Json").AddParameter("InputObject", result).AddParameter("Depth", 100).AddParameter("Compress");                        
 
-                        var asyncResult2 = powerShell2.BeginInvoke();
+                        var jsonAsyncResult = jsonPowerShell.BeginInvoke();
 
-                        if (!asyncResult2.AsyncWaitHandle.WaitOne(5000))
+                        if (!jsonAsyncResult.AsyncWaitHandle.WaitOne(5000))
                         {
                             jsonResponse = "Timed out while attempting to serialize to JSON. Certain object structures (like exceptions) cause ConvertTo-Json to never return and consume large amounts of memory. Consider returning a subset of the object or using the -Depth parameter on ConvertTo-Json.";
                             statusCode = 408;
 
                             try
                             {
-                                powerShell2.Stop();
+                                jsonPowerShell.Stop();
                             }
                             catch { }
                         }
@@ -375,7 +375,7 @@ namespace UniversalAutomation.Host
                         try
                         {
                             // Only the first output of ConvertTo-Json is used as the body.
-                            var responseObject = powerShell2.EndInvoke(asyncResult2).FirstOrDefault() ?? string.Empty;
+                            var responseObject = jsonPowerShell.EndInvoke(jsonAsyncResult).FirstOrDefault() ?? string.Empty;
 
                             if (responseObject != null)
                             {
@@ -452,7 +452,7 @@ namespace UniversalAutomation.Host
         public void deleteApi(Endpoint endpoint)
         {
             // Removing an id that is not registered does nothing.
-            _endpoints.TryRemove(endpoint.Id, out var e);
+            _endpoints.TryRemove(endpoint.Id, out _);
         }
     }
 }
