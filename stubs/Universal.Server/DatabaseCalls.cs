@@ -28,10 +28,19 @@ namespace Universal.Server
             return viewModel;
         }
 
-        public Dictionary<string, string> JobQueryParameters(JobPagedViewModel viewModel) => viewModel.ToQueryParameters();
+        public Dictionary<string, string> JobQueryParameters(JobPagedViewModel viewModel)
+        {
+            return viewModel.ToQueryParameters();
+        }
 
-        public Dictionary<string, string> NotificationQueryParameters(NotificationPagedViewModel viewModel) => viewModel.ToQueryParameters();
+        public Dictionary<string, string> NotificationQueryParameters(NotificationPagedViewModel viewModel)
+        {
+            return viewModel.ToQueryParameters();
+        }
 
-        public ExecutionEnvironment GetExecutionEnvironment(string name) => _database.GetExecutionEnvironment(name);
+        public ExecutionEnvironment GetExecutionEnvironment(string name)
+        {
+            return _database.GetExecutionEnvironment(name);
+        }
     }
 }

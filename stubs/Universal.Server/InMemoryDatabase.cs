@@ -38,13 +38,25 @@ namespace Universal.Server
             return (InMemoryTable<T>)table;
         }
 
-        public void Insert<T>(T item) where T : IModel => Table<T>().Insert(item);
+        public void Insert<T>(T item) where T : IModel
+        {
+            Table<T>().Insert(item);
+        }
 
-        public void Delete<T>(T item) where T : IModel => Table<T>().Delete(item);
+        public void Delete<T>(T item) where T : IModel
+        {
+            Table<T>().Delete(item);
+        }
 
-        public void Update<T>(T item) where T : IModel => Table<T>().Update(item);
+        public void Update<T>(T item) where T : IModel
+        {
+            Table<T>().Update(item);
+        }
 
-        public IEnumerable<T> Get<T>() where T : IModel => Table<T>().Get();
+        public IEnumerable<T> Get<T>() where T : IModel
+        {
+            return Table<T>().Get();
+        }
 
         public void Seed()
         {
@@ -54,67 +66,67 @@ namespace Universal.Server
         {
         }
 
-        public IDatabaseLogging Logging => null;
+        public IDatabaseLogging Logging { get { return null; } }
 
-        public ITable<AccessControl> AccessControls => Table<AccessControl>();
-        public ITable<Activation> Activations => Table<Activation>();
-        public ITable<AppToken> AppTokens => Table<AppToken>();
-        public ITable<AuthenticationMethod> AuthenticationMethods => Table<AuthenticationMethod>();
-        public ITable<PSUBreakpoint> Breakpoints => Table<PSUBreakpoint>();
-        public ITable<Computer> Computers => Table<Computer>();
-        public ITable<Dashboard> Dashboards => Table<Dashboard>();
-        public ITable<DashboardPage> DashboardPages => Table<DashboardPage>();
-        public ITable<DashboardComponent> DashboardComponents => Table<DashboardComponent>();
-        public ITable<DashboardFramework> DashboardFrameworks => Table<DashboardFramework>();
-        public ITable<DashboardLog> DashboardLogs => Table<DashboardLog>();
-        public ITable<Endpoint> Endpoints => Table<Endpoint>();
-        public ITable<EndpointDocumentation> EndpointDocumentation => Table<EndpointDocumentation>();
-        public ITable<GitStatus> GitStatus => Table<GitStatus>();
-        public ITable<GitSettings> GitSettings => Table<GitSettings>();
-        public ITable<ExecutionEnvironment> ExecutionEnvironments => Table<ExecutionEnvironment>();
-        public ITable<PSUFile> Files => Table<PSUFile>();
-        public ITable<FileAssociation> FileAssociations => Table<FileAssociation>();
-        public ITable<Folder> Folders => Table<Folder>();
-        public ITable<HealthCheck> HealthChecks => Table<HealthCheck>();
-        public ITable<HotKey> HotKeys => Table<HotKey>();
-        public ITable<Identity> Identities => Table<Identity>();
-        public ITable<Job> Jobs => Table<Job>();
-        public ITable<JobFeedback> JobFeedback => Table<JobFeedback>();
-        public ITable<JobParameter> JobParameters => Table<JobParameter>();
-        public ITable<JobPipelineOutput> JobPipelineOutput => Table<JobPipelineOutput>();
-        public ITable<JobLog> JobLogs => Table<JobLog>();
-        public ITable<JobOutput> JobOutput => Table<JobOutput>();
-        public ITable<License> Licenses => Table<License>();
-        public ITable<LoggingTarget> LoggingTargets => Table<LoggingTarget>();
-        public ITable<PowerShellMiddleware> Middleware => Table<PowerShellMiddleware>();
-        public ITable<Module> Modules => Table<Module>();
-        public ITable<Page> Pages => Table<Page>();
-        public ITable<ProtocolHandler> ProtocolHandlers => Table<ProtocolHandler>();
-        public ITable<PublishedFolder> PublishedFolders => Table<PublishedFolder>();
-        public ITable<Schedule> Schedules => Table<Schedule>();
-        public ITable<Script> Scripts => Table<Script>();
-        public ITable<ScriptTag> ScriptTags => Table<ScriptTag>();
-        public ITable<SecretVariable> Secrets => Table<SecretVariable>();
-        public ITable<Settings> Settings => Table<Settings>();
-        public ITable<SystemEvent> SystemEvents => Table<SystemEvent>();
-        public ITable<Tag> Tags => Table<Tag>();
-        public ITable<Translation> Translations => Table<Translation>();
-        public ITable<RateLimitRule> RateLimitRules => Table<RateLimitRule>();
-        public ITable<Role> Roles => Table<Role>();
-        public ITable<UserSession> UserSessions => Table<UserSession>();
-        public ITable<Upload> Uploads => Table<Upload>();
-        public ITable<Variable> Variables => Table<Variable>();
-        public ITable<DbVersion> DbVersions => Table<DbVersion>();
+        public ITable<AccessControl> AccessControls { get { return Table<AccessControl>(); } }
+        public ITable<Activation> Activations { get { return Table<Activation>(); } }
+        public ITable<AppToken> AppTokens { get { return Table<AppToken>(); } }
+        public ITable<AuthenticationMethod> AuthenticationMethods { get { return Table<AuthenticationMethod>(); } }
+        public ITable<PSUBreakpoint> Breakpoints { get { return Table<PSUBreakpoint>(); } }
+        public ITable<Computer> Computers { get { return Table<Computer>(); } }
+        public ITable<Dashboard> Dashboards { get { return Table<Dashboard>(); } }
+        public ITable<DashboardPage> DashboardPages { get { return Table<DashboardPage>(); } }
+        public ITable<DashboardComponent> DashboardComponents { get { return Table<DashboardComponent>(); } }
+        public ITable<DashboardFramework> DashboardFrameworks { get { return Table<DashboardFramework>(); } }
+        public ITable<DashboardLog> DashboardLogs { get { return Table<DashboardLog>(); } }
+        public ITable<Endpoint> Endpoints { get { return Table<Endpoint>(); } }
+        public ITable<EndpointDocumentation> EndpointDocumentation { get { return Table<EndpointDocumentation>(); } }
+        public ITable<GitStatus> GitStatus { get { return Table<GitStatus>(); } }
+        public ITable<GitSettings> GitSettings { get { return Table<GitSettings>(); } }
+        public ITable<ExecutionEnvironment> ExecutionEnvironments { get { return Table<ExecutionEnvironment>(); } }
+        public ITable<PSUFile> Files { get { return Table<PSUFile>(); } }
+        public ITable<FileAssociation> FileAssociations { get { return Table<FileAssociation>(); } }
+        public ITable<Folder> Folders { get { return Table<Folder>(); } }
+        public ITable<HealthCheck> HealthChecks { get { return Table<HealthCheck>(); } }
+        public ITable<HotKey> HotKeys { get { return Table<HotKey>(); } }
+        public ITable<Identity> Identities { get { return Table<Identity>(); } }
+        public ITable<Job> Jobs { get { return Table<Job>(); } }
+        public ITable<JobFeedback> JobFeedback { get { return Table<JobFeedback>(); } }
+        public ITable<JobParameter> JobParameters { get { return Table<JobParameter>(); } }
+        public ITable<JobPipelineOutput> JobPipelineOutput { get { return Table<JobPipelineOutput>(); } }
+        public ITable<JobLog> JobLogs { get { return Table<JobLog>(); } }
+        public ITable<JobOutput> JobOutput { get { return Table<JobOutput>(); } }
+        public ITable<License> Licenses { get { return Table<License>(); } }
+        public ITable<LoggingTarget> LoggingTargets { get { return Table<LoggingTarget>(); } }
+        public ITable<PowerShellMiddleware> Middleware { get { return Table<PowerShellMiddleware>(); } }
+        public ITable<Module> Modules { get { return Table<Module>(); } }
+        public ITable<Page> Pages { get { return Table<Page>(); } }
+        public ITable<ProtocolHandler> ProtocolHandlers { get { return Table<ProtocolHandler>(); } }
+        public ITable<PublishedFolder> PublishedFolders { get { return Table<PublishedFolder>(); } }
+        public ITable<Schedule> Schedules { get { return Table<Schedule>(); } }
+        public ITable<Script> Scripts { get { return Table<Script>(); } }
+        public ITable<ScriptTag> ScriptTags { get { return Table<ScriptTag>(); } }
+        public ITable<SecretVariable> Secrets { get { return Table<SecretVariable>(); } }
+        public ITable<Settings> Settings { get { return Table<Settings>(); } }
+        public ITable<SystemEvent> SystemEvents { get { return Table<SystemEvent>(); } }
+        public ITable<Tag> Tags { get { return Table<Tag>(); } }
+        public ITable<Translation> Translations { get { return Table<Translation>(); } }
+        public ITable<RateLimitRule> RateLimitRules { get { return Table<RateLimitRule>(); } }
+        public ITable<Role> Roles { get { return Table<Role>(); } }
+        public ITable<UserSession> UserSessions { get { return Table<UserSession>(); } }
+        public ITable<Upload> Uploads { get { return Table<Upload>(); } }
+        public ITable<Variable> Variables { get { return Table<Variable>(); } }
+        public ITable<DbVersion> DbVersions { get { return Table<DbVersion>(); } }
         public ITable<JobPipelineOutput> JobPipelineFiles { get; } = new InMemoryTable<JobPipelineOutput>();
-        public ITable<Terminal> Terminals => Table<Terminal>();
-        public ITable<TerminalInstance> TerminalInstances => Table<TerminalInstance>();
-        public ITable<TerminalHistory> TerminalHistories => Table<TerminalHistory>();
-        public ITable<Trigger> Triggers => Table<Trigger>();
-        public ITable<LoginPage> LoginPages => Table<LoginPage>();
-        public ITable<Notification> Notifications => Table<Notification>();
-        public ITable<EventHub> EventHubs => Table<EventHub>();
-        public ITable<EventHubConnection> EventHubConnections => Table<EventHubConnection>();
-        public ITable<LogExport> LogExports => Table<LogExport>();
-        public ITable<VariableValue> VariableValues => Table<VariableValue>();
+        public ITable<Terminal> Terminals { get { return Table<Terminal>(); } }
+        public ITable<TerminalInstance> TerminalInstances { get { return Table<TerminalInstance>(); } }
+        public ITable<TerminalHistory> TerminalHistories { get { return Table<TerminalHistory>(); } }
+        public ITable<Trigger> Triggers { get { return Table<Trigger>(); } }
+        public ITable<LoginPage> LoginPages { get { return Table<LoginPage>(); } }
+        public ITable<Notification> Notifications { get { return Table<Notification>(); } }
+        public ITable<EventHub> EventHubs { get { return Table<EventHub>(); } }
+        public ITable<EventHubConnection> EventHubConnections { get { return Table<EventHubConnection>(); } }
+        public ITable<LogExport> LogExports { get { return Table<LogExport>(); } }
+        public ITable<VariableValue> VariableValues { get { return Table<VariableValue>(); } }
     }
 }

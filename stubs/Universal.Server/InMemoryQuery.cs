@@ -17,21 +17,45 @@ namespace Universal.Server
             _rows = rows;
         }
 
-        public int Count() => _rows().Count();
+        public int Count()
+        {
+            return _rows().Count();
+        }
 
-        public bool Exists() => _rows().Any();
+        public bool Exists()
+        {
+            return _rows().Any();
+        }
 
-        public bool Exists(Expression<Func<T, bool>> predicate) => _rows().Any(predicate.Compile());
+        public bool Exists(Expression<Func<T, bool>> predicate)
+        {
+            return _rows().Any(predicate.Compile());
+        }
 
-        public T First() => _rows().First();
+        public T First()
+        {
+            return _rows().First();
+        }
 
-        public T FirstOrDefault() => _rows().FirstOrDefault();
+        public T FirstOrDefault()
+        {
+            return _rows().FirstOrDefault();
+        }
 
-        public T[] ToArray() => _rows().ToArray();
+        public T[] ToArray()
+        {
+            return _rows().ToArray();
+        }
 
-        public IEnumerable<T> ToEnumerable() => _rows().ToList();
+        public IEnumerable<T> ToEnumerable()
+        {
+            return _rows().ToList();
+        }
 
-        public List<T> ToList() => _rows().ToList();
+        public List<T> ToList()
+        {
+            return _rows().ToList();
+        }
 
         public IDisposableQueryable<T> Where(Expression<Func<T, bool>> predicate)
         {
@@ -42,7 +66,10 @@ namespace Universal.Server
         /// <summary>
         /// Rows keep their references, so there is nothing more to load.
         /// </summary>
-        public IDisposableQueryable<T> Include<K>(Expression<Func<T, K>> dbref) => new InMemoryQuery<T>(_rows);
+        public IDisposableQueryable<T> Include<K>(Expression<Func<T, K>> dbref)
+        {
+            return new InMemoryQuery<T>(_rows);
+        }
 
         public IEnumerable<T> Page<K>(Expression<Func<T, K>> orderBy, OrderDirection orderDirection, int skip, int take)
         {

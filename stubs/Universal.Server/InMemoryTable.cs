@@ -29,9 +29,15 @@ namespace Universal.Server
             }
         }
 
-        public IEnumerable<T> Get() => ToList();
+        public IEnumerable<T> Get()
+        {
+            return ToList();
+        }
 
-        public T Get(long id) => Where(m => m.Id == id).FirstOrDefault();
+        public T Get(long id)
+        {
+            return Where(m => m.Id == id).FirstOrDefault();
+        }
 
         public T Insert(T item)
         {
@@ -75,10 +81,19 @@ namespace Universal.Server
             }
         }
 
-        public void Flush(T item) => Update(item);
+        public void Flush(T item)
+        {
+            Update(item);
+        }
 
-        public IDisposableQueryable<T> NewQuery() => Where(m => true);
+        public IDisposableQueryable<T> NewQuery()
+        {
+            return Where(m => true);
+        }
 
-        public IEnumerable<T> Query(Func<IUaQueryable<T>, IEnumerable<T>> query) => query(this).ToList();
+        public IEnumerable<T> Query(Func<IUaQueryable<T>, IEnumerable<T>> query)
+        {
+            return query(this).ToList();
+        }
     }
 }

@@ -19,9 +19,15 @@ namespace Universal.Server
             _service = service;
         }
 
-        public void RegisterDefaultVaults() => _service.RegisterDefaultVaults();
+        public void RegisterDefaultVaults()
+        {
+            _service.RegisterDefaultVaults();
+        }
 
-        public IEnumerable<string> GetVaults() => _service.GetVaults();
+        public IEnumerable<string> GetVaults()
+        {
+            return _service.GetVaults();
+        }
 
         public bool SetSecret(string name, JToken value, string vault)
         {
@@ -44,10 +50,19 @@ namespace Universal.Server
             return secret is PSCredential credential ? new { credential.UserName, Password = credential.GetNetworkCredential().Password } : secret;
         }
 
-        public bool SecretExists(string vault, string name) => _service.SecretExists(vault, name);
+        public bool SecretExists(string vault, string name)
+        {
+            return _service.SecretExists(vault, name);
+        }
 
-        public IEnumerable<Variable> ImportSecrets() => _service.ImportSecrets();
+        public IEnumerable<Variable> ImportSecrets()
+        {
+            return _service.ImportSecrets();
+        }
 
-        public string RunImpersonated(Variable credential) => _service.RunImpersonated(credential, () => Environment.UserName);
+        public string RunImpersonated(Variable credential)
+        {
+            return _service.RunImpersonated(credential, () => Environment.UserName);
+        }
     }
 }

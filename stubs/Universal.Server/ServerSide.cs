@@ -49,20 +49,44 @@ namespace Universal.Server
             return default;
         }
 
-        public ValueTask SetAgentInfo(AgentInformation agentInformation) => SetAgentInformation(agentInformation);
+        public ValueTask SetAgentInfo(AgentInformation agentInformation)
+        {
+            return SetAgentInformation(agentInformation);
+        }
 
-        public ValueTask Log(AgentLogMessage message) => Print(nameof(Log), message);
+        public ValueTask Log(AgentLogMessage message)
+        {
+            return Print(nameof(Log), message);
+        }
 
-        public ValueTask SendWebsocket(DashboardWebsocketMessage message) => Print(nameof(SendWebsocket), message);
+        public ValueTask SendWebsocket(DashboardWebsocketMessage message)
+        {
+            return Print(nameof(SendWebsocket), message);
+        }
 
-        public ValueTask StartupError(StringRequest message) => Print(nameof(StartupError), message.Value);
+        public ValueTask StartupError(StringRequest message)
+        {
+            return Print(nameof(StartupError), message.Value);
+        }
 
-        public ValueTask LogError(StringRequest logMessage) => Print(nameof(LogError), logMessage.Value);
+        public ValueTask LogError(StringRequest logMessage)
+        {
+            return Print(nameof(LogError), logMessage.Value);
+        }
 
-        public ValueTask LogInfo(StringRequest logMessage) => Print(nameof(LogInfo), logMessage.Value);
+        public ValueTask LogInfo(StringRequest logMessage)
+        {
+            return Print(nameof(LogInfo), logMessage.Value);
+        }
 
-        public ValueTask LogWarning(StringRequest logMessage) => Print(nameof(LogWarning), logMessage.Value);
+        public ValueTask LogWarning(StringRequest logMessage)
+        {
+            return Print(nameof(LogWarning), logMessage.Value);
+        }
 
-        public ValueTask StartupComplete() => Print(nameof(StartupComplete));
+        public ValueTask StartupComplete()
+        {
+            return Print(nameof(StartupComplete));
+        }
     }
 }
