@@ -395,7 +395,7 @@ namespace UniversalAutomation.Host
                 {
                     if (!executionContext.Files.ContainsKey(upload.Name))
                     {
-                        var f = new PowerShellUniversal.Upload
+                        var f = new Upload
                         {
                             Name = upload.Value.Name,
                             ContentType = upload.Value.ContentType,
@@ -478,7 +478,7 @@ namespace UniversalAutomation.Host
                                                 {
                                                     if (obj.Properties["$type"].Value.ToString() == "PowerShellUniversal.Upload, PowerShellUniversal")
                                                     {
-                                                        property.Value = new PowerShellUniversal.Upload
+                                                        property.Value = new Upload
                                                         {
                                                             ContentType = obj.Properties["ContentType"].Value.ToString(),
                                                             FileName = obj.Properties["FileName"].Value.ToString(),
